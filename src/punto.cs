@@ -58,7 +58,7 @@ public class punto : MonoBehaviour {
 
 				}
 	
-			}else if(myCar.point < mypunto){
+			}else if(myCar.point > mypunto){
 				myCar.wrongway ++;
 				// After three hits going backwards, the car skips ahead 10 points and is reset.
 				if(myCar.wrongway >= 3){

@@ -121,6 +121,26 @@ public class GameTests {
 		Assert.True (Math.Abs (Player.pointv3.x - PlayerCar.puntos[0].x) <= 10);
 	}
 
+	[Fact]
+	public void ACarDrivingBackThroughThreeCheckpointsIsResetTenPointsAhead () {
+		Level ("level1");
+		TestScene.setpoints ();
+		PlayerCar car = Player;
+		foreach (int i in new[] { 1, 2, 3, 4, 5, 4 }) {
+			Program.Pass (Checkpoint (i), car);
+		}
+		Assert.Equal (1, car.wrongway);
+		Program.Pass (Checkpoint (6), car);
+		Assert.Equal ((0, 7), (car.wrongway, car.point));
+		Program.Pass (Checkpoint (6), car);
+		Program.Pass (Checkpoint (5), car);
+		Assert.Equal (2, car.wrongway);
+		Program.Pass (Checkpoint (4), car);
+		Assert.Equal ((0, 17), (car.wrongway, car.point));
+		Assert.True (TestScene.puntos[17] == car.transform.position);
+		AssertFacing (car.transform, TestScene.puntos[18]);
+	}
+
 	// 3. Laps, on the test track: its 39 points make fifths of 7.
 	[Fact]
 	public void ALapCountsOnlyAfterBothCheckpointsInOrder () {
