@@ -42,7 +42,7 @@ public class PlayerCar : MonoBehaviour {
 		}
 		transform.Rotate (Vector3.up, horizontal * turnSpeed * Time.deltaTime);
 		relativeVelocity = Vector3.forward * vertical * topSpeed;
-		transform.position = transform.position + transform.forward * vertical * topSpeed * Time.deltaTime;
+		transform.position += transform.forward * vertical * topSpeed * Time.deltaTime;
 	}
 
 	void OnCollisionEnter (Collision collision) {

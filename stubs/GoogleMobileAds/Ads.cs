@@ -17,7 +17,7 @@ namespace GoogleMobileAds.Api {
 		public BannerView (string adUnitId, AdSize adSize, AdPosition position) { }
 
 		/// <summary>As in the plugin, a loaded banner shows.</summary>
-		public void LoadAd (AdRequest request) { Show (); }
+		public void LoadAd (AdRequest request) { System.Console.WriteLine ("[ad] banner loaded"); Show (); }
 		public void Show () { shown = true; System.Console.WriteLine ("[ad] banner shown"); }
 		public void Hide () { shown = false; System.Console.WriteLine ("[ad] banner hidden"); }
 	}
@@ -28,9 +28,9 @@ namespace GoogleMobileAds.Api {
 
 		public InterstitialAd (string adUnitId) { this.adUnitId = adUnitId; }
 
-		public void LoadAd (AdRequest request) { loaded = true; }
+		public void LoadAd (AdRequest request) { loaded = true; System.Console.WriteLine ("[ad] interstitial " + adUnitId + " loaded"); }
 		public bool IsLoaded () { return loaded; }
 		public void Show () { shown = true; System.Console.WriteLine ("[ad] interstitial " + adUnitId + " shown"); }
-		public void Destroy () { loaded = false; }
+		public void Destroy () { loaded = false; System.Console.WriteLine ("[ad] interstitial " + adUnitId + " destroyed"); }
 	}
 }

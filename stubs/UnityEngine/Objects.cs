@@ -102,10 +102,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Behaviour : Component {
-	}
-
-	public class MonoBehaviour : Behaviour {
+	public class MonoBehaviour : Component {
 		internal bool started;
 
 		/// <summary>Runs the routine to its first yield now; Engine.Frame resumes it when it is due.</summary>
