@@ -201,9 +201,9 @@ namespace UnityEngine {
 				objects.Clear ();
 				waiting.Clear ();
 				build (Application.loadedLevelName);
-				Send (objects.ToList (), "OnLevelWasLoaded", Application.loadedLevel);
+				Send (objects, "OnLevelWasLoaded", Application.loadedLevel);
 			}
-			List<MonoBehaviour> behaviours = objects.ToList ().SelectMany (g => g.components).OfType<MonoBehaviour> ().ToList ();
+			List<MonoBehaviour> behaviours = objects.SelectMany (g => g.components).OfType<MonoBehaviour> ().ToList ();
 			foreach (MonoBehaviour b in behaviours) {
 				if (!b.started && b.gameObject.activeInHierarchy) {
 					b.started = true;

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: the player's services (scenes, time, saved settings, resources, screen).
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 
 namespace UnityEngine {
 	public static class Application {
@@ -26,7 +25,7 @@ namespace UnityEngine {
 		}
 
 		public static void Quit () {
-			Engine.Send (Engine.objects.ToList (), "OnApplicationQuit", null);
+			Engine.Send (Engine.objects, "OnApplicationQuit", null);
 		}
 	}
 
