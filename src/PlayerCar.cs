@@ -19,11 +19,6 @@ public class PlayerCar : MonoBehaviour {
 	public float turnSpeed = 90;
 	public float topSpeed = 50;
 
-	// Use this for initialization
-	void Start () {
-	
-	}
-	
 	/// <summary>
 	/// The human car follows the touch controls; any other car steers toward pointv3 at full
 	/// throttle. Nothing moves during the start countdown.
