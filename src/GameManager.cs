@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Globalization;
 
 public class GameManager : MonoBehaviour {
 	public enum gameMode{career,timetrial,singlerace};
@@ -98,9 +99,9 @@ public class GameManager : MonoBehaviour {
 			go.transform.LookAt(PlayerCar.puntos[startPoint+2]);
 		}
 		if (ModoDeJuego == levelMode.race) {
-			// A finishPoint of 0 means the last point. The line faces the point before it, so
-			// finishPoint must be at least 1.
-			if (finishPoint == 0) finishPoint = PlayerCar.puntos.Length-1;
+			// A finishPoint of 0 means the last point, before the empty entry that a trailing
+			// newline leaves. The line faces the point before it, so finishPoint must be at least 1.
+			if (finishPoint == 0) finishPoint = PlayerCar.puntos.Length - (PlayerCar.puntos [PlayerCar.puntos.Length-1] == Vector3.zero ? 2 : 1);
 			meta.transform.position = PlayerCar.puntos [finishPoint];
 			meta.transform.LookAt (PlayerCar.puntos [finishPoint-1]);
 		}
@@ -162,7 +163,6 @@ public class GameManager : MonoBehaviour {
 	public void setquality(float q){
 		// A slider value is truncated to a quality index, so 2.9 gives level 2.
 		QualitySettings.SetQualityLevel(Mathf.FloorToInt(q));
-		GoogleAnalyticsV3.instance.LogEvent("More Games Click", funcionesUI.moregamesUrl, Application.loadedLevelName, 0);
 	}
 	public void restart(){
 		level = Application.loadedLevelName;
@@ -172,6 +172,7 @@ public class GameManager : MonoBehaviour {
 	}
 	public void moregames(){
 		Application.OpenURL (funcionesUI.moregamesUrl);
+		GoogleAnalyticsV3.instance.LogEvent("More Games Click", funcionesUI.moregamesUrl, Application.loadedLevelName, 0);
 	}
 	/// <summary>
 	/// Resets the statics so the next scene loads its own points. getlevelpoints returns early
@@ -223,7 +224,7 @@ public class GameManager : MonoBehaviour {
 				pc.finished = true;
 				if (pc.Human) {
 					FinishMenu.SetActive (true);
-					Admob.banner.Show ();
+					showBanner (true);
 					if (pc.position <= posicionMinima) {
 						continueButton.interactable = true;
 						textoFinal.text = "You Win";
@@ -254,7 +255,7 @@ public class GameManager : MonoBehaviour {
 				finishpos++;
 				if (pc.Human) {
 					FinishMenu.SetActive (true);
-					Admob.banner.Show ();
+					showBanner (true);
 					if (pc.position <= posicionMinima) {
 						continueButton.interactable = true;
 						textoFinal.text = "You Win";
@@ -311,9 +312,9 @@ public class GameManager : MonoBehaviour {
 			{
 				
 				PlayerCar.puntos[i]  = new Vector3(
-					float.Parse(xyz[0].Replace(",", string.Empty)) * 1,
-					float.Parse(xyz[1].Replace(",", string.Empty)) * 1,
-					float.Parse(xyz[2].Replace(",", string.Empty)) * 1
+					float.Parse(xyz[0].Replace(",", string.Empty), CultureInfo.InvariantCulture) * 1,
+					float.Parse(xyz[1].Replace(",", string.Empty), CultureInfo.InvariantCulture) * 1,
+					float.Parse(xyz[2].Replace(",", string.Empty), CultureInfo.InvariantCulture) * 1
 					);
 			}
 		}

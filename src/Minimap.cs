@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class Minimap : MonoBehaviour {
 	string text;
@@ -17,10 +18,10 @@ public class Minimap : MonoBehaviour {
 		// One extra vertex repeats the first point to close the loop.
 		line.SetVertexCount(texttosplit.Length+1);
 		for (int i=0; i<texttosplit.Length; i++) {
-			Vector3 newPosition = new Vector3(float.Parse(texttosplit[i].Replace("\n",string.Empty).Split(',')[0]),float.Parse(texttosplit[i].Replace("\n",string.Empty).Split(',')[2]),0);
+			Vector3 newPosition = new Vector3(float.Parse(texttosplit[i].Replace("\n",string.Empty).Split(',')[0], CultureInfo.InvariantCulture),float.Parse(texttosplit[i].Replace("\n",string.Empty).Split(',')[2], CultureInfo.InvariantCulture),0);
 			line.SetPosition(i,newPosition);
 		}
-		line.SetPosition(texttosplit.Length, new Vector3(float.Parse(texttosplit[0].Replace("\n",string.Empty).Split(',')[0]),float.Parse(texttosplit[0].Replace("\n",string.Empty).Split(',')[2]),0));
+		line.SetPosition(texttosplit.Length, new Vector3(float.Parse(texttosplit[0].Replace("\n",string.Empty).Split(',')[0], CultureInfo.InvariantCulture),float.Parse(texttosplit[0].Replace("\n",string.Empty).Split(',')[2], CultureInfo.InvariantCulture),0));
 	}
 	
 	// Update is called once per frame

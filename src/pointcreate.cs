@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 public class pointcreate : MonoBehaviour {
 	public static Vector3[] puntos;
 	public Transform player;
@@ -46,9 +47,9 @@ public class pointcreate : MonoBehaviour {
 			// lines with no blank first line.
 			if(pn == 0){
 				pn++;
-				sw.Write(string.Empty + pos.x + "," + pos.y + "," + pos.z);
+				sw.Write(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", pos.x, pos.y, pos.z));
 			}else{
-				sw.Write("\n" + pos.x + "," + pos.y + "," + pos.z);
+				sw.Write(string.Format(CultureInfo.InvariantCulture, "\n{0},{1},{2}", pos.x, pos.y, pos.z));
 			}
 		}
 	}
@@ -61,4 +62,6 @@ public class pointcreate : MonoBehaviour {
 			sw.Close();  
 		}
 	}
+	// Leaving the level without quitting closes the file too.
+	void OnDestroy () { OnApplicationQuit (); }
 }

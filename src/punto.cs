@@ -34,6 +34,8 @@ public class punto : MonoBehaviour {
 			if(myCar.point < mypunto + 1 ){
 				myCar.wrongway = 0;
 				conteo ++;
+				// The first car of a new round starts it afresh, so the player has not passed yet.
+				if(conteo == 1) playerpass = false;
 				myCar.point = mypunto + 1;
 				myCar.position = conteo;
 				// Near the end of the list the target wraps to point 0 for the next lap.

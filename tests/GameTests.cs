@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -9,6 +10,7 @@ using Xunit;
 public class GameTests {
 	public GameTests () {
 		PlayerPrefs.DeleteAll ();
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Time.timeScale = 1;
 		unlockall.unlocked = false;
 		funcionesUI.showmenu = false;
@@ -94,11 +96,15 @@ public class GameTests {
 	[Fact]
 	public void WithoutAPointsFileTheLevelIsAStraightLineInEditMode () {
 		Application.dataPath = Directory.CreateTempSubdirectory ().FullName;
-		GameManager gm = Level ("level1", g => Program.Find<Minimap> ()[0].gameObject.SetActive (false));
+		GameManager gm = Level ("level1", g => {
+			Program.Find<Minimap> ()[0].gameObject.SetActive (false);
+			g.finishPoint = 0;
+		});
 		Assert.True (gm.editmode);
 		Assert.Equal (301, PlayerCar.puntos.Length);
 		Assert.Equal (new Vector3 (14950, 0, 0), PlayerCar.puntos[299]);
 		Assert.Equal (Vector3.zero, PlayerCar.puntos[300]);
+		Assert.Equal (PlayerCar.puntos[299], gm.meta.transform.position);
 	}
 
 	// 2. Checkpoints
@@ -119,6 +125,10 @@ public class GameTests {
 		Program.Pass (Checkpoint (10), Player);
 		Assert.Equal (0, Player.point);
 		Assert.True (Math.Abs (Player.pointv3.x - PlayerCar.puntos[0].x) <= 10);
+		// On the next lap the rival passes a point first that the player passed first before.
+		Program.Pass (Checkpoint (10), Rival);
+		Program.Pass (Checkpoint (2), Rival);
+		Assert.Equal ((1, 2), (Rival.position, Player.position));
 	}
 
 	[Fact]
@@ -206,6 +216,7 @@ public class GameTests {
 	[Fact]
 	public void FinishingPastTheLowestWinningPlaceLoses () {
 		GameManager gm = Level ("level1", g => g.posicionMinima = 1);
+		Admob.banner = null;
 		PlayerCar car = Player;
 		car.point = 9;
 		car.position = 2;
@@ -218,6 +229,7 @@ public class GameTests {
 	[Fact]
 	public void ACircuitFinishesPastTheLastLapInOrderOfArrival () {
 		GameManager gm = Level ("level2");
+		Admob.banner = null;
 		PlayerCar player = Player, rival = Rival;
 		player.lap = 2;
 		Program.Pass (gm.meta.transform, player);
@@ -228,6 +240,7 @@ public class GameTests {
 		Assert.True (player.finished && rival.finished);
 		Assert.Equal ((1, 2), (rival.position, player.position));
 		Assert.Equal ("You Win", gm.textoFinal.text);
+		Assert.Equal (2, PlayerPrefs.GetInt ("level2", 0));
 	}
 
 	// 5. HUD
@@ -324,7 +337,6 @@ public class GameTests {
 		GameManager gm = Level ("level1");
 		gm.setquality (2.9f);
 		Assert.Equal (2, QualitySettings.GetQualityLevel ());
-		Assert.Equal ("More Games Click/https://example.com/more-games/level1/0", GoogleAnalyticsV3.instance.lastEvent);
 		bool mute = GameManager.mute;
 		gm.muteF ();
 		Assert.Equal (!mute, GameManager.mute);
@@ -334,6 +346,7 @@ public class GameTests {
 		Assert.False (Admob.banner.shown);
 		gm.moregames ();
 		Assert.Equal ("https://example.com/more-games", Application.openedURL);
+		Assert.Equal ("More Games Click/https://example.com/more-games/level1/0", GoogleAnalyticsV3.instance.lastEvent);
 		gm.setshowmenu (true);
 		Application.LoadLevel ("menu");
 		Engine.Frame ();
@@ -413,6 +426,11 @@ public class GameTests {
 	// 14. Track recorder
 	[Fact]
 	public void TheRecorderWritesAPointEveryFiftyUnitsAndTheLevelLoadsThem () {
+		// Where a comma separates decimals, the file still holds points.
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone ();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
 		string folder = Directory.CreateTempSubdirectory ().FullName;
 		Directory.SetCurrentDirectory (folder);
 		Directory.CreateDirectory ("Assets/Resources");
@@ -428,14 +446,15 @@ public class GameTests {
 		Application.LoadLevel ("level1");
 		Engine.Frame ();
 		foreach (float x in new[] { 10f, 20, 40, 71, 100, 130 }) {
-			car.transform.position = new Vector3 (x, 0, 1);
+			car.transform.position = new Vector3 (x, 0, 1.5f);
 			if (x == 20) car.gameObject.SendMessage ("OnCollisionEnter", new Collision ());
 			Engine.Frame ();
 		}
 		Application.Quit ();
-		Assert.Equal ("20,0,1\n71,0,1\n130,0,1", File.ReadAllText ("Assets/Resources/level1_Puntos.txt"));
+		Assert.Equal ("20,0,1.5\n71,0,1.5\n130,0,1.5", File.ReadAllText ("Assets/Resources/level1_Puntos.txt"));
 		Level ("level1", g => g.startPoint = g.finishPoint = 0);
-		Assert.Equal (new[] { new Vector3 (20, 0, 1), new Vector3 (71, 0, 1), new Vector3 (130, 0, 1) }, PlayerCar.puntos);
+		Assert.Equal (new[] { new Vector3 (20, 0, 1.5f), new Vector3 (71, 0, 1.5f), new Vector3 (130, 0, 1.5f) }, PlayerCar.puntos);
+		Assert.Equal (new Vector3 (71, 1.5f, 0), Program.Find<LineRenderer> ()[0].GetPosition (1));
 	}
 
 	// 15. Track image
