@@ -15,7 +15,7 @@ public class ImageGenerator : MonoBehaviour {
 	[Range(0,2)]
 	public float IntensidadCurvas = 1.0f;
 	float red = 50f;
-	string name = "SinTitulo";
+	string imageName = "SinTitulo";
 
 	void NuevaSeccion(){
 
@@ -73,10 +73,10 @@ public class ImageGenerator : MonoBehaviour {
 		img.Apply();
 	}
 	public void guardar(){
-		SaveTextureToFile(img,name+".png");
+		SaveTextureToFile(img,imageName+".png");
 	}
-	public void setname(string na){
-		name = na;
+	public void setname(string newName){
+		imageName = newName;
 	}
 	
 	void SaveTextureToFile(Texture2D texture, string fileName) {
