@@ -5,9 +5,9 @@ public class tabletonly : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Screen height in inches. Below 3.1 inches counts as a phone, otherwise as a tablet.
-		float aspect = Screen.height/Screen.dpi; 
+		float heightInches = Screen.height/Screen.dpi; 
 		
-		if(aspect < 3.1)
+		if(heightInches < 3.1)
 		{ 
 			if(forTablet){
 				gameObject.SetActive(false);
