@@ -41,13 +41,13 @@ public class Gomas : MonoBehaviour {
 			// motor leans around z, others steer around y. For example, horizontal 1 with 30 gives
 			// 30 degrees.
 			if (motor) {
-				Vector3 go = parentGO.transform.localEulerAngles;
-				go.z = pcar.horizontal * cantidadDeInclinacion;
-				parentGO.transform.localEulerAngles = go;
+				Vector3 angles = parentGO.transform.localEulerAngles;
+				angles.z = pcar.horizontal * cantidadDeInclinacion;
+				parentGO.transform.localEulerAngles = angles;
 			}else{
-				Vector3 go = parentGO.transform.localEulerAngles;
-				go.y = pcar.horizontal * cantidadDeInclinacion;
-				parentGO.transform.localEulerAngles = go;
+				Vector3 angles = parentGO.transform.localEulerAngles;
+				angles.y = pcar.horizontal * cantidadDeInclinacion;
+				parentGO.transform.localEulerAngles = angles;
 			}
 
 		}
