@@ -7,7 +7,7 @@ public class LevelButton : MonoBehaviour {
 	public string RequiredLevel = string.Empty;
 	public int numeroDeNivel = 1;
 	public int posicionMinima =3;
-	bool unl;
+	bool unlocked;
 	void Start () {
 		if (RequiredLevel!=string.Empty && unlockall.unlocked==false) {
 			// The saved best position must be strictly below posicionMinima. An unplayed level
@@ -20,7 +20,7 @@ public class LevelButton : MonoBehaviour {
 		}else{
 			GetComponent<Button>().interactable = true;
 		}
-		unl = unlockall.unlocked;
+		unlocked = unlockall.unlocked;
 	}
 
 	public void openLevel(){
@@ -33,9 +33,9 @@ public class LevelButton : MonoBehaviour {
 	/// Reacts when everything is unlocked while this menu is open.
 	/// </summary>
 	void Update(){
-		if (unlockall.unlocked != unl) {
+		if (unlockall.unlocked != unlocked) {
 			GetComponent<Button>().interactable = true;
-			unl = unlockall.unlocked;
+			unlocked = unlockall.unlocked;
 		}
 	}
 }
