@@ -14,14 +14,14 @@ public class Minimap : MonoBehaviour {
 			filename = Application.loadedLevelName + "_Puntos";
 				}
 		text = Resources.Load<TextAsset> (filename).text;
-		string[] texttosplit = text.Split('\n'); 
+		string[] pointLines = text.Split('\n'); 
 		// One extra vertex repeats the first point to close the loop.
-		line.SetVertexCount(texttosplit.Length+1);
-		for (int i=0; i<texttosplit.Length; i++) {
-			Vector3 newPosition = new Vector3(float.Parse(texttosplit[i].Replace("\n",string.Empty).Split(',')[0], CultureInfo.InvariantCulture),float.Parse(texttosplit[i].Replace("\n",string.Empty).Split(',')[2], CultureInfo.InvariantCulture),0);
+		line.SetVertexCount(pointLines.Length+1);
+		for (int i=0; i<pointLines.Length; i++) {
+			Vector3 newPosition = new Vector3(float.Parse(pointLines[i].Replace("\n",string.Empty).Split(',')[0], CultureInfo.InvariantCulture),float.Parse(pointLines[i].Replace("\n",string.Empty).Split(',')[2], CultureInfo.InvariantCulture),0);
 			line.SetPosition(i,newPosition);
 		}
-		line.SetPosition(texttosplit.Length, new Vector3(float.Parse(texttosplit[0].Replace("\n",string.Empty).Split(',')[0], CultureInfo.InvariantCulture),float.Parse(texttosplit[0].Replace("\n",string.Empty).Split(',')[2], CultureInfo.InvariantCulture),0));
+		line.SetPosition(pointLines.Length, new Vector3(float.Parse(pointLines[0].Replace("\n",string.Empty).Split(',')[0], CultureInfo.InvariantCulture),float.Parse(pointLines[0].Replace("\n",string.Empty).Split(',')[2], CultureInfo.InvariantCulture),0));
 	}
 	
 	// Update is called once per frame
