@@ -212,7 +212,7 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 
-		count -=  1 * Time.deltaTime;
+		count -= Time.deltaTime;
 	}
 	/// <summary>
 	/// Race mode finishes a car on reaching finishPoint. Circuit mode finishes it once lap exceeds
@@ -312,9 +312,9 @@ public class GameManager : MonoBehaviour {
 			{
 				
 				PlayerCar.puntos[i]  = new Vector3(
-					float.Parse(xyz[0].Replace(",", string.Empty), CultureInfo.InvariantCulture) * 1,
-					float.Parse(xyz[1].Replace(",", string.Empty), CultureInfo.InvariantCulture) * 1,
-					float.Parse(xyz[2].Replace(",", string.Empty), CultureInfo.InvariantCulture) * 1
+					float.Parse(xyz[0].Replace(",", string.Empty), CultureInfo.InvariantCulture),
+					float.Parse(xyz[1].Replace(",", string.Empty), CultureInfo.InvariantCulture),
+					float.Parse(xyz[2].Replace(",", string.Empty), CultureInfo.InvariantCulture)
 					);
 			}
 		}
